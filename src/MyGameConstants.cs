@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MyGameConstants{
+    public static int currentLevel = 0;
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+public class RewardVideoAds : MonoBehaviour {
+
+	static RewardVideoAds _instance;
+	public static RewardVideoAds Instance(){
+		if(_instance == null){
+			_instance = new RewardVideoAds();
+		}
+		return _instance;
+	}
+
+	public void InitializeFirebaseRewardAds(string adUnityId, string appID) {
+		Debug.Log(" **** UNITY ****   InitializeFirebaseRewardAds ");
+		LanletraPlugin.pluginObject.Call("InitializeFirebaseRewardedVideoAds", adUnityId, appID);
+	}
+
+	public void ShowRewardAd() {
+		Debug.Log(" **** UNITY ****   ShowRewardAd() ");
+		Debug.Log("**** UNITY ****  isRewardedAvailable" + LanletraPlugin.pluginObject.Call<bool>("showRewardVideoAd"));
+
+
+	}
+
+	public bool isRewardedVideoAvailable() {
+		bool isRewardedVideoAvailable = false;
+		Debug.Log(" **** UNITY ****   isRewardedVideoAvailable()");
+		return isRewardedVideoAvailable;
+	}
+
+	public void LoadRewardedVideoAd (string adID){
+		Debug.Log(" **** UNITY ****   LoadRewardedVideoAd() " +  adID);
+		LanletraPlugin.pluginObject.Call("loadRewardedVideoAd", adID);
+	}
+}
