@@ -28,6 +28,9 @@ public class DemoScene : MonoBehaviour {
 	}
 
 	public void logEventBtnClick(){
+		Hashtable parameter = new Hashtable ();
+		parameter.Add ("demo_button", "clicked");
+		ozplugin.logEvent (parameter);
 	}
 
 	public void showBanner(){

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class FirebaseAnalytics : MonoBehaviour {
 
@@ -15,6 +16,12 @@ public class FirebaseAnalytics : MonoBehaviour {
 		AndroidJavaClass androidJavaClass = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject current_activity = androidJavaClass.GetStatic<AndroidJavaObject> ("currentActivity");
 		LanletraPlugin.pluginObject.Call ("InitializeFirebaseAnalytics",current_activity);
+	}
+
+	public void logEvent(Hashtable parameter){
+		foreach (DictionaryEntry entry in parameter) {
+			LanletraPlugin.pluginObject.Call ("logEvent", entry.Key.ToString (), entry.Value.ToString ());
+		}
 	}
 
 }

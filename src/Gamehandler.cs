@@ -97,6 +97,7 @@ public class Gamehandler : MonoBehaviour
 		void Start ()
 		{
 			ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.HomeScreen);
+			LanletraPlugin.onRewardedEvent += rewardUser;
 
 			loadCounter = 0;
 				invokeTimer = 0;
@@ -339,10 +340,12 @@ public class Gamehandler : MonoBehaviour
 
 		public void DeactivateFreeCam ()
 		{
+				freeCamera.SetActive (false);
 		}
 
 		public void ActivateFreeCam ()
 		{
+				freeCamera.SetActive (true);
 		}
 
 		public void showControls ()
@@ -368,10 +371,12 @@ public class Gamehandler : MonoBehaviour
 
 		public void ReleaseFreeCam ()
 		{
+				freeCamera.GetComponent<TouchCamera1> ().BoundCam = false;
 		}
 
 		public void BoundFreeCam ()
 		{
+				freeCamera.GetComponent<TouchCamera1> ().BoundCam = true;
 		}
 
 		public void stopRaceAnim ()
@@ -433,10 +438,12 @@ public class Gamehandler : MonoBehaviour
 
 		public void startBrakeAnim ()
 		{	
+				Controls [randomUi + 1].GetComponent<Animation> ().enabled = true;
 		}
 
 		public void startSteeringAnim ()
 		{
+				Controls [randomUi + 3].transform.GetChild (0).gameObject.GetComponent<Animation> ().enabled = true;
 		}
 
 		public void levelCompleteHandler ()
@@ -454,6 +461,9 @@ public class Gamehandler : MonoBehaviour
 
 		public void watchVideo ()
 		{
+				if (ozplugin.isRewardedVideoAvailable ()) {
+						ozplugin.ShowRewardedVideo ();
+				}
 		}
 
 		public void rewardUser ()

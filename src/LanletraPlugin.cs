@@ -177,6 +177,7 @@ public class LanletraPlugin : MonoBehaviour
 
     public void logEvent(Hashtable parameter)
     {
+		FirebaseAnalytics.Instance().logEvent(parameter);
     }
 
     /// <summary>
@@ -337,7 +338,7 @@ public class LanletraPlugin : MonoBehaviour
 
 
 	public void LoadRewardedVideoAd (string adID){
-		
+		RewardVideoAds.Instance().LoadRewardedVideoAd(adID);
 	}
 
     /// <summary>
@@ -430,6 +431,8 @@ public class LanletraPlugin : MonoBehaviour
     #endregion
 
     public void HideAllAds() {
+		HideAdMobBanner();
+		HideNativeAd();
 	}
 
     // Native ADS Function

@@ -25,11 +25,31 @@ public class MovementScript : MonoBehaviour
 
     public void MoveToRight()
     {
-
+        this.gameObject.SetActive(true);
+        if (cardProperty[0].middleCard)
+            middleCo = StartCoroutine(middle());
+        else if (cardProperty[0].leftCard)
+            leftCo = StartCoroutine(left());
+        else if (cardProperty[0].rightCard)
+            rightCo = StartCoroutine(right());
+        else if (cardProperty[0].spareRightCard)
+            spareRightCo = StartCoroutine(spareRight());
+        else if (cardProperty[0].spareLeftCard)
+            spareLeftCo = StartCoroutine(spareLeft());
     }
     public void MoveToLeft()
     {
-        
+        this.gameObject.SetActive(true);
+        if (cardProperty[0].spareRightCard)
+            middleCo = StartCoroutine(middle2());
+        else if (cardProperty[0].rightCard)
+            leftCo = StartCoroutine(left2());
+        else if (cardProperty[0].middleCard)
+            spareLeftCo = StartCoroutine(spareLeft2());
+        else if (cardProperty[0].leftCard)
+            spareRightCo = StartCoroutine(spareRight2());
+        else if (cardProperty[0].spareLeftCard)
+            rightCo = StartCoroutine(right2());
     }
     IEnumerator spareLeft2()
     {
