@@ -184,11 +184,9 @@ namespace UnityEngine {
 	public class Animation : Behaviour {
 	}
 
+	// no animation runs here: playing a state changes nothing the game reads
 	public class Animator : Behaviour {
-		internal string state;
-
 		public void Play (string stateName) {
-			state = stateName;
 		}
 	}
 
