@@ -1,5 +1,6 @@
-// The game's start, playing Unity's part: registers the scene builders, loads MainMenu, then reads a
-// player's commands, one a line (see the README). An error in a command is printed and it goes on.
+// The game's start, playing Unity's part on the platform named as its argument (Android if none):
+// registers the scene builders, loads MainMenu, then reads a player's commands, one a line (see the
+// README). An error in a command is printed and it goes on.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -11,7 +12,9 @@ using Object = UnityEngine.Object;
 public static class Program {
 	const BindingFlags members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-	public static void Main () {
+	public static void Main (string[] args) {
+		if (args.Length > 0)
+			Application.platform = Enum.Parse<RuntimePlatform> (args [0]);
 		Scenes.Register ();
 		Execute ("load MainMenu");
 		string line;

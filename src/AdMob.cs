@@ -21,16 +21,16 @@ public class AdMob : MonoBehaviour {
 
 	public void ShowBannerAd() {
 		Debug.Log(" **** UNITY ****   ShowBannerAd() ");
-		LanletraPlugin.pluginObject.Call("showBannerAd");
+		LanletraPlugin.pluginObject?.Call("showBannerAd");
 	}
 
 	public void HideBannerAd() {
 		Debug.Log(" **** UNITY ****   HideBannerAd() ");
-		LanletraPlugin.pluginObject.Call("hideBannerAd");
+		LanletraPlugin.pluginObject?.Call("hideBannerAd");
 	}
 
 	public void ShowInterstitialAd() {
 		Debug.Log(" **** UNITY ****   ShowInterstitialAd() ");
-		LanletraPlugin.pluginObject.Call("showInterstitialAd");
+		LanletraPlugin.pluginObject?.Call("showInterstitialAd");
 	}
 }

@@ -20,7 +20,7 @@ public class FirebaseAnalytics : MonoBehaviour {
 
 	public void logEvent(Hashtable parameter){
 		foreach (DictionaryEntry entry in parameter) {
-			LanletraPlugin.pluginObject.Call ("logEvent", entry.Key.ToString (), entry.Value.ToString ());
+			LanletraPlugin.pluginObject?.Call ("logEvent", entry.Key.ToString (), entry.Value.ToString ());
 		}
 	}
 

@@ -133,6 +133,7 @@ public class LanletraPlugin : MonoBehaviour
 	*/
     void Awake()
     {
+        if (Application.platform != RuntimePlatform.Android) return; //the Java plugin is on Android only
         pluginClass = new AndroidJavaClass("com.lanletra.ozianalyticsplugin.OZAnalytics");
         pluginObject = pluginClass.CallStatic<AndroidJavaObject>("instance");
         pluginObject.Call("SetUnityCallbackListener", transform.name); //gameobject that has this script

@@ -16,11 +16,11 @@ public class NativeAds : MonoBehaviour {
 
 	public void ShowNativeAd() {
 		Debug.Log(" **** UNITY ****   ShowNativeAd() ");
-		LanletraPlugin.pluginObject.Call("showNativeAd");
+		LanletraPlugin.pluginObject?.Call("showNativeAd");
 	}
 
 	public void HideNativeAd() {
 		Debug.Log(" **** UNITY ****   HideNativeAd() ");
-		LanletraPlugin.pluginObject.Call("hideNativeAd");
+		LanletraPlugin.pluginObject?.Call("hideNativeAd");
 	}
 }

@@ -16,7 +16,7 @@ public class RewardVideoAds : MonoBehaviour {
 
 	public void ShowRewardAd() {
 		Debug.Log(" **** UNITY ****   ShowRewardAd() ");
-		Debug.Log("**** UNITY ****  isRewardedAvailable" + LanletraPlugin.pluginObject.Call<bool>("showRewardVideoAd"));
+		Debug.Log("**** UNITY ****  isRewardedAvailable" + LanletraPlugin.pluginObject?.Call<bool>("showRewardVideoAd"));
 
 
 	}
@@ -29,6 +29,6 @@ public class RewardVideoAds : MonoBehaviour {
 
 	public void LoadRewardedVideoAd (string adID){
 		Debug.Log(" **** UNITY ****   LoadRewardedVideoAd() " +  adID);
-		LanletraPlugin.pluginObject.Call("loadRewardedVideoAd", adID);
+		LanletraPlugin.pluginObject?.Call("loadRewardedVideoAd", adID);
 	}
 }

@@ -20,6 +20,18 @@ public class AdsTests {
 		output = Game.Run ("wait 0.02");
 		Assert.Contains (plugin + "setIsUnityBuild(true)", output);
 		Assert.DoesNotContain ("Initialize", output);
+
+		// a fresh player off Android: no Java plugin to set up, and the ads calls do nothing
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		LanletraPlugin.pluginObject = null;
+		try {
+			output = Game.Load ("Demo") + Game.Run ("DemoScene.showBanner", "LanletraPlugin.HideAllAds", "DemoScene.showInterstetial", "DemoScene.logEventBtnClick", "LanletraPlugin.LoadRewardedVideoAd video-id");
+		} finally {
+			Application.platform = RuntimePlatform.Android;
+		}
+		Assert.DoesNotContain ("Exception", output);
+		Assert.DoesNotContain ("error", output);
+		Assert.Contains ("[chartboost] cacheInterstitial(Home Screen)", output);
 	}
 
 	[Fact]

@@ -1,13 +1,16 @@
 // Stand-in for Unity's bridge to Java (AndroidJavaClass, AndroidJavaObject) and so for the Java ads
 // plugin behind it: each call prints one line with class, method and arguments. A call that returns a
 // value returns a new AndroidJavaObject where one is asked for, else the type's default. No callbacks:
-// the ads plugin's UnitySendMessage callbacks come from the host (the example's console).
+// the ads plugin's UnitySendMessage callbacks come from the host (the example's console). Off Android
+// (Application.platform) there is no Java to reach, and making an object throws, as in Unity.
 namespace UnityEngine {
 
 	public class AndroidJavaObject {
 		string className;
 
 		public AndroidJavaObject (string className) {
+			if (Application.platform != RuntimePlatform.Android)
+				throw new System.PlatformNotSupportedException ("no Java on " + Application.platform);
 			this.className = className;
 		}
 
