@@ -6,7 +6,7 @@ public class AdsTests {
 	const string plugin = "[java] com.lanletra.ozianalyticsplugin.OZAnalytics.";
 
 	[Fact]
-	public void J21_PluginSetUpPerFlag () {
+	public void PluginSetUpPerFlag () {
 		string output = Game.Load ("Demo");
 		Assert.Contains (plugin + "SetUnityCallbackListener(LanletraPlugin)", output);
 		Assert.Contains (plugin + "setIsUnityBuild(true)", output);
@@ -35,7 +35,7 @@ public class AdsTests {
 	}
 
 	[Fact]
-	public void J22_BannerInterstitialNativeAndHideAllReachThePlugin () {
+	public void BannerInterstitialNativeAndHideAllReachThePlugin () {
 		Game.Load ("Demo");
 		Assert.Contains (plugin + "showBannerAd()", Game.Run ("DemoScene.showBanner"));
 		Assert.Contains (plugin + "hideBannerAd()", Game.Run ("DemoScene.hideBanner"));
@@ -48,7 +48,7 @@ public class AdsTests {
 	}
 
 	[Fact]
-	public void J23_RewardedVideo () {
+	public void RewardedVideo () {
 		Game.Load ("Demo");
 		DemoScene demo = Game.Find<DemoScene> ();
 		Assert.DoesNotContain ("showRewardVideoAd", Game.Run ("DemoScene.rewardedVideoButton"));
@@ -65,7 +65,7 @@ public class AdsTests {
 	}
 
 	[Fact]
-	public void J24_AdCallbacksRaiseTheirEvents () {
+	public void AdCallbacksRaiseTheirEvents () {
 		Game.Load ("Demo");
 		string raised = "";
 		Action banner = () => raised += "banner ", interstitial = () => raised += "interstitial ", native = () => raised += "native";
@@ -80,13 +80,13 @@ public class AdsTests {
 	}
 
 	[Fact]
-	public void J25_LogEventButtonReachesThePlugin () {
+	public void LogEventButtonReachesThePlugin () {
 		Game.Load ("Demo");
 		Assert.Contains (plugin + "logEvent(demo_button, clicked)", Game.Run ("DemoScene.logEventBtnClick"));
 	}
 
 	[Fact]
-	public void J26_ChartboostInterstitial () {
+	public void ChartboostInterstitial () {
 		Assert.Contains ("[chartboost] cacheInterstitial(Home Screen)", Game.Load ("Demo"));
 		Assert.Contains ("[chartboost] showInterstitial(Home Screen)", Game.Run ("DemoScene.showCBInterstitial"));
 	}

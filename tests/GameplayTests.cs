@@ -12,7 +12,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J9_LevelStart () {
+	public void LevelStart () {
 		Game.Load ("GamePlay", 2);
 		Gamehandler game = Game.Find<Gamehandler> ();
 		Assert.Single (game.availableCars, c => c.activeSelf);
@@ -29,7 +29,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J10_OkStartsTheTimerAndShowsTheControls () {
+	public void OkStartsTheTimerAndShowsTheControls () {
 		Gamehandler game = Playing (1);
 		Game.Run ("wait 2");
 		Assert.Equal ("1 : 09", game.TimeText [0].text);
@@ -37,7 +37,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J11_TimeOutShowsTheFailDialogue () {
+	public void TimeOutShowsTheFailDialogue () {
 		Gamehandler game = Playing ();
 		Game.Run ("set Gamehandler.currentLevelTime 0.5", "wait 0.6");
 		Assert.True (game.levelFailDialogue.activeSelf);
@@ -46,7 +46,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J12_RepairOfferTakesCoinsAndPutsTheCarBackElseFails () {
+	public void RepairOfferTakesCoinsAndPutsTheCarBackElseFails () {
 		Gamehandler game = Playing ();
 		Vector3 start = game.car.transform.position;
 		Game.Run ("set Gamehandler.hit true");
@@ -74,7 +74,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J13_WatchingAVideoRepairsWithoutCoins () {
+	public void WatchingAVideoRepairsWithoutCoins () {
 		Gamehandler game = Playing ();
 		Game.Run ("set Gamehandler.hit true", "Gamehandler.LevelFailDecisionMaker", "wait 1");
 		Assert.DoesNotContain ("showRewardVideoAd", Game.Run ("Gamehandler.watchVideo"));
@@ -89,7 +89,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J14_ParkingDetectionAndTheSlotsPlacesThenComplete () {
+	public void ParkingDetectionAndTheSlotsPlacesThenComplete () {
 		Gamehandler game = Playing ();
 		ParkingDetection slot = game.practiceLevels [0].transform.GetChild (2).GetChild (0).GetComponent<ParkingDetection> ();
 		Transform parking = slot.transform.parent;
@@ -115,7 +115,7 @@ public class GameplayTests {
 	[InlineData (60, "0 : 20", 3, 50)]
 	[InlineData (30, "0 : 50", 2, 40)]
 	[InlineData (10, "1 : 10", 1, 20)]
-	public void J15_StarsAndCoinsByTimeUsedAndTheNextLevelUnlocked (int timeLeft, string timeUsed, int stars, int coins) {
+	public void StarsAndCoinsByTimeUsedAndTheNextLevelUnlocked (int timeLeft, string timeUsed, int stars, int coins) {
 		Gamehandler game = Playing (4);
 		Game.Run ("set Gamehandler.currentLevelTime " + timeLeft + ".5", "Gamehandler.levelCompleteHandler");
 		Assert.Equal (6, PlayerPrefs.GetInt ("LevelsUnlocked"));
@@ -131,7 +131,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J16_PauseResumeRestartHomeNext () {
+	public void PauseResumeRestartHomeNext () {
 		Gamehandler game = Playing ();
 		Game.Run ("Gamehandler.pauseButtonClicked");
 		Assert.True (game.PauseDialogue.activeSelf && !game.Controls [0].activeSelf);
@@ -157,7 +157,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J17_TutorialPlayAndSkip () {
+	public void TutorialPlayAndSkip () {
 		Game.Load ("GamePlay");
 		Gamehandler game = Game.Find<Gamehandler> ();
 		Game.Run ("Gamehandler.showTutorialDialogue");
@@ -174,7 +174,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J18_TutorialControlAnimationsStartAndStop () {
+	public void TutorialControlAnimationsStartAndStop () {
 		Gamehandler game = Playing ();
 		Assert.True (Hint (game.Controls [0]));
 		Game.Run ("Gamehandler.stopRaceAnim", "Gamehandler.startBrakeAnim");
@@ -195,7 +195,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J19_FreeCameraFollowsADragInCameraMode4UnlessBound () {
+	public void FreeCameraFollowsADragInCameraMode4UnlessBound () {
 		Gamehandler game = Playing (1);
 		Transform freeCamera = game.freeCamera.transform;
 		string drag = "touch Moved 740 100";
@@ -213,7 +213,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void J20_FailAndCompleteCamerasTurnUntilTheFailDialogue () {
+	public void FailAndCompleteCamerasTurnUntilTheFailDialogue () {
 		Gamehandler game = Playing ();
 		float failed = game.failCamera.transform.rotation.eulerAngles.y;
 		float completed = game.dummyCamera.transform.rotation.eulerAngles.y;

@@ -10,7 +10,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J1_OpeningCachesChartboostAndShowsTheInterstitial () {
+	public void OpeningCachesChartboostAndShowsTheInterstitial () {
 		string output = Game.Load ("MainMenu");
 		Assert.Contains ("[chartboost] cacheInterstitial(Home Screen)", output);
 		Assert.Contains ("OZAnalytics.showInterstitialAd()", output);
@@ -18,7 +18,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J2_PlayUnlocksTheUnlockedLevelsOnBothPages () {
+	public void PlayUnlocksTheUnlockedLevelsOnBothPages () {
 		Game.Load ("MainMenu");
 		PlayerPrefs.SetInt ("LevelsUnlocked", 17);
 		Game.Run ("MainMenuScript.playButtonSound");
@@ -29,7 +29,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J3_PickingALevelLoadsGamePlayAtThatLevel () {
+	public void PickingALevelLoadsGamePlayAtThatLevel () {
 		Game.Load ("MainMenu");
 		Game.Run ("MainMenuScript.levelSelection 5");
 		Gamehandler game = Game.Find<Gamehandler> ();
@@ -40,7 +40,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J4_PagesBackUrlsAndEscape () {
+	public void PagesBackUrlsAndEscape () {
 		Game.Load ("MainMenu");
 		MainMenuScript menu = Game.Find<MainMenuScript> ();
 		Game.Run ("MainMenuScript.playButtonSound", "MainMenuScript.rightButton");
@@ -67,14 +67,14 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J5_CarouselOpensOn55_1_2AtTheAnchorsWithLocks () {
+	public void CarouselOpensOn55_1_2AtTheAnchorsWithLocks () {
 		Game.Load ("LevelSelection");
 		Assert.Equal (new[] { "Card1(20, -76, 0)", "Card2(280, -36, 0)", "Card55(-250, -36, 0)" }, Shown ());
 		Assert.Equal (new[] { true, false, true }, Locks ());
 	}
 
 	[Fact]
-	public void J6_RotatingWrapsThrough1To55AndLocksFollowTheUnlockedLevels () {
+	public void RotatingWrapsThrough1To55AndLocksFollowTheUnlockedLevels () {
 		Game.Load ("LevelSelection");
 		Game.Run ("CardsSetter.setCards", "CardsSetter.unlockLevels");
 		Assert.Equal (new[] { "Card52(-250, -36, 0)", "Card53(20, -76, 0)", "Card54(280, -36, 0)" }, Shown ());
@@ -88,7 +88,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J7_CardSlotsMoveOnePlace () {
+	public void CardSlotsMoveOnePlace () {
 		Game.Load ("LevelSelection");
 		Game.Run ("MovementScript.MoveToRight", "wait 1", "MovementScript.MoveToRight", "wait 1", "MovementScript.MoveToLeft", "wait 1");
 		Transform slots = Game.Find<CardsSetter> ().parentCard.transform;
@@ -102,7 +102,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J8_ArrowsOffForOneSecondAndBackToMainMenu () {
+	public void ArrowsOffForOneSecondAndBackToMainMenu () {
 		Game.Load ("LevelSelection");
 		StopTweens tweens = Game.Find<StopTweens> ();
 		Game.Run ("StopTweens.stopAllTweens", "wait 0.9");
