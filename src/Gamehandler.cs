@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using System.Runtime.CompilerServices;
 
 public class Gamehandler : MonoBehaviour
 {

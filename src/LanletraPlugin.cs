@@ -164,16 +164,6 @@ public class LanletraPlugin : MonoBehaviour
 		if (HAS_ADMOB_NATIVE_AD) {
 			NativeAds.Instance().InitializeFirebaseNativeAds(AND_ADMOB_NATIVE_AD_ID, AND_ADMOB_APP_ID, "" + nativeAdSize.x, "" + nativeAdSize.y, gravityToStringValue(nativeGravity));
 		}
-
-
-		Dictionary<string,string> dict = new Dictionary<string, string>();
-		dict.Add("cat", "2");
-		dict.Add("dog", "1");
-		dict.Add("llama", "0");
-		dict.Add("iguana", "-1");
-
-
-
     }
 
     public void logEvent(Hashtable parameter)

@@ -22,9 +22,8 @@ public class RewardVideoAds : MonoBehaviour {
 	}
 
 	public bool isRewardedVideoAvailable() {
-		bool isRewardedVideoAvailable = false;
 		Debug.Log(" **** UNITY ****   isRewardedVideoAvailable()");
-		return isRewardedVideoAvailable;
+		return false;
 	}
 
 	public void LoadRewardedVideoAd (string adID){
